@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class StateAction : BasicState
+{
+    public StateAction(Zombie target, int id)
+        : base(target, id)
+    {
+        DoRandomAction();
+    }
+
+    private void DoRandomAction()
+    {
+        ((Component)target.model).animation.CrossFade("Think");
+    }
+}

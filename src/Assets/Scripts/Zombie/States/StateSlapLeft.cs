@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class StateSlapLeft : BasicState
+{
+	public StateSlapLeft(Zombie target, int id)
+		: base(target, id)
+	{
+		((Component)target.model).animation.CrossFade("slap_from_left");
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class StateSlapRight : BasicState
+{
+	public StateSlapRight(Zombie target, int id)
+		: base(target, id)
+	{
+		((Component)target.model).animation.CrossFade("Slap");
+	}
+}

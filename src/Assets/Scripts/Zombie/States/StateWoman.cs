@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class StateWoman : BasicState
+{
+	public StateWoman(Zombie target, int id)
+		: base(target, id)
+	{
+        ((Component)target.model).animation.Play("Woman");
+	}
+}

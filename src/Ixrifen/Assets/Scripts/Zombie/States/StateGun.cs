@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class StateGun : BasicState
+{
+	public StateGun(Zombie target, int id)
+		: base(target, id)
+	{
+		((Component)target.model).animation.Play("Gun");
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class StateMoney : BasicState
+{
+	public StateMoney(Zombie target, int id)
+		: base(target, id)
+	{
+		((Component)target.model).animation.Play("Money");
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class StateStart : BasicState
+{
+	public StateStart(Zombie target, int id)
+		: base(target, id)
+	{
+		((Component)target.model).animation.CrossFade("Start");
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class StateWave : BasicState
+{
+	public StateWave(Zombie target, int id)
+		: base(target, id)
+	{
+		((Component)target.model).animation.Play("Wave");
+	}
+}
