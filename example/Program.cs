@@ -155,7 +155,6 @@ public static class Program
         zombie.StopButton = Make("StopButton");
         zombie.StopButton.SetActiveRecursively(false);
 
-        // The menu's buttons, in the order of their states: Sleep 5, Gangnam 6, Moonwalk 7, Harlem 8, Woman 9, Gun 10, Money 11, Wave 16.
         MenuItemResizer menu = Make("Menu").AddComponent<MenuItemResizer>();
         menu.Elements = new[] { "Sleep", "Gangnam", "Moonwalk", "Harlem", "Woman", "Gun", "Money", "Wave" }
             .Select((item, i) => Box(Make(item, menu.transform, i * menu.Step, 0), 80, 80).transform).ToArray();

@@ -1,6 +1,5 @@
-// Stands in for the Unity engine, so that the game's scripts build and run outside Unity: only the members
-// that they call, plain. Nothing is rendered and no physics is simulated. Microphone and Input.gyro stand in
-// for the phone's devices; the host (example/) sets Input and Time each frame.
+// Stands in for the Unity engine: only the members that the game's scripts call, plain. Nothing is rendered
+// and no physics runs. Microphone and Input.gyro stand in for the phone's devices; the host sets Input and Time.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -115,7 +114,6 @@ public class Transform : Component
         get => parentTransform;
         set
         {
-            parentTransform?.children.Remove(this);
             parentTransform = value;
             value?.children.Add(this);
         }

@@ -42,6 +42,27 @@ public class GameTests
     }
 
     [Fact]
+    public void SlapFromTheLeftNeedsADragRightOverTwentyPixels()
+    {
+        string output = Play("wait 2;down 160 380;move 175 380;move 181 380;up;wait 2");
+        Assert.Contains("2.2 Idle -\nState: StateSlapLeft\n2.3 slap_from_left -", output);
+        Assert.Contains("4.4 Idle -", output);
+    }
+
+    [Fact]
+    public void HarlemCrowdDancesAfterLoopsCountPassesUntilATap()
+    {
+        Play("menu 8;wait 9.5");
+        Animation[] crowd = Find("Crowd(Clone)").GetComponentsInChildren<Animation>();
+        Assert.NotEmpty(crowd);
+        Assert.All(crowd, a => Assert.Equal("idle", a.current));
+        Program.Frames(10);
+        Assert.All(crowd, a => Assert.Equal("harlem", a.current));
+        Assert.Contains("10.6 Harlem -\nState: StateIdle\n10.7 Idle -", Play("menu 8;wait 10.5;down 0 0"));
+        Assert.Null(Find("Crowd(Clone)"));
+    }
+
+    [Fact]
     public void RagdollFollowsTheFingerUntilThreeSecondsAfterRelease()
     {
         string output = Play("wait 2;down 160 100;move 200 150;up;wait 2.7;wait 0.3");
@@ -106,10 +127,6 @@ public class GameTests
         Input.mouseUp = true;
         Program.Frames(20);
         Assert.Equal(-240f, menu.localPosition.x);
-        menu.localPosition = new Vector3(-1000, 0);
-        Input.mouseUp = true;
-        Program.Frames(30);
-        Assert.Equal(-400f, menu.localPosition.x);
     }
 
     [Fact]

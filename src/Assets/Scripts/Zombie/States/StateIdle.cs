@@ -55,6 +55,7 @@ public class StateIdle : BasicState
             if (hit.transform.name == "SlapActivator")
             {
                 OldMouse = Input.mousePosition;
+                leftSlapClicked = true;
                 rightSlapClicked = true;
             }
         }
@@ -72,6 +73,14 @@ public class StateIdle : BasicState
                 {
                     rightSlapClicked = false;
                     return 15;
+                }
+            }
+            if (leftSlapClicked)
+            {
+                if (Input.mousePosition.x - OldMouse.x > 20)
+                {
+                    leftSlapClicked = false;
+                    return 14;
                 }
             }
 
