@@ -102,7 +102,6 @@ public static class Program
         return go;
     }
 
-    // The scene: a 320 x 480 screen, the zombie standing in its middle.
     private static void LayOut()
     {
         GameObject.Scene.Clear();
@@ -123,10 +122,11 @@ public static class Program
         GameObject crowd = Make("Crowd");
         for (int i = 0; i < 3; i++)
         {
-            Make("Dancer", crowd.transform, i * 100 - 100, 0).AddComponent<Animation>();
+            Make("Dancer", crowd.transform, i * 100 - 100).AddComponent<Animation>();
         }
         Make("Harlem").AddComponent<Harlem>().HarlemGO = crowd;
 
+        // The Zombie sits on its model: the states reach one Animation through either.
         GameObject model = Make("Zombie");
         model.AddComponent<Animation>();
         Zombie zombie = model.AddComponent<Zombie>();
@@ -150,14 +150,14 @@ public static class Program
         zombie.Tools.Add(Make("Tool"));
         zombie.ModelMeshRenderers = Enumerable.Range(0, 4).Select(i => Make("Mesh" + i, model.transform).AddComponent<Renderer>()).ToArray();
         zombie.ModelMeshRenderers[2].enabled = zombie.ModelMeshRenderers[3].enabled = false;
-        zombie.CamButton = Make("CamButton", null, 143.1f, 0);
+        zombie.CamButton = Make("CamButton", null, 143.1f);
         zombie.PlayButton = Make("PlayButton");
         zombie.StopButton = Make("StopButton");
         zombie.StopButton.SetActiveRecursively(false);
 
         MenuItemResizer menu = Make("Menu").AddComponent<MenuItemResizer>();
         menu.Elements = new[] { "Sleep", "Gangnam", "Moonwalk", "Harlem", "Woman", "Gun", "Money", "Wave" }
-            .Select((item, i) => Box(Make(item, menu.transform, i * menu.Step, 0), 80, 80).transform).ToArray();
+            .Select((item, i) => Box(Make(item, menu.transform, i * menu.Step), 80, 80).transform).ToArray();
 
         Call("Awake");
         Call("Start");
