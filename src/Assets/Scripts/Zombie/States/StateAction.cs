@@ -10,6 +10,6 @@ public class StateAction : BasicState
 
     private void DoRandomAction()
     {
-        ((Component)target.model).animation.CrossFade("Think");
+        target.model.animation.CrossFade("Think");
     }
 }

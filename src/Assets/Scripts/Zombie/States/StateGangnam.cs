@@ -10,7 +10,7 @@ public class StateGangnam : BasicState
         : base(target, id)
     {
         MusicController.Instance.PlayEffectByNameLooped("Gangnam");
-        ((Component)target.model).animation.Play("Gangnam");
+        target.model.animation.Play("Gangnam");
         
 	}
 

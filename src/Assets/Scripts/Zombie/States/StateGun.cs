@@ -5,6 +5,6 @@ public class StateGun : BasicState
 	public StateGun(Zombie target, int id)
 		: base(target, id)
 	{
-		((Component)target.model).animation.Play("Gun");
+		target.model.animation.Play("Gun");
 	}
 }

@@ -6,7 +6,7 @@ public class StateHarlem : BasicState
 		: base(target, id)
 	{
 		Harlem.Instance.Prepare();
-		((Component)target).animation.Play("Harlem");
+		target.animation.Play("Harlem");
 	}
 
 	public override int Update()
@@ -15,10 +15,10 @@ public class StateHarlem : BasicState
 		{
 			return 0;
 		}
-		if (!((Component)target).animation.isPlaying)
+		if (!target.animation.isPlaying)
 		{
 			Harlem.Instance.StartHarlem();
-			((Component)target).animation.Play("Harlem");
+			target.animation.Play("Harlem");
 		}
 		return id;
 	}

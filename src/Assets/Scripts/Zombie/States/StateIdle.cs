@@ -12,7 +12,7 @@ public class StateIdle : BasicState
         : base(target, id)
     {
         beforeAction = Random.Range(TIME_BEFORE_ACTION, TIME_BEFORE_ACTION + 3f);
-        ((Component)target.model).animation.CrossFade("Idle");
+        target.model.animation.CrossFade("Idle");
         MusicController.Instance.StopPlaying();
     }
 
@@ -38,14 +38,12 @@ public class StateIdle : BasicState
             {
                 target.Ragdoll();
 
-                RaycastHit hit1;
-                if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit1, 10000f, Zombie.Instance.ZombieMask))
+                RaycastHit zombieHit;
+                if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out zombieHit, 10000f, Zombie.Instance.ZombieMask))
                 {
-                    Vector3 point = hit1.point;
-
-                    target.dummy.position = point;
-                    ((Component)target.dummy).GetComponent<SpringJoint>().connectedBody = hit1.rigidbody;
-                    ((Component)target.dummy).gameObject.SetActiveRecursively(true);
+                    target.dummy.position = zombieHit.point;
+                    target.dummy.GetComponent<SpringJoint>().connectedBody = zombieHit.rigidbody;
+                    target.dummy.gameObject.SetActiveRecursively(true);
                 }
 
                 target.isScrolling = true;

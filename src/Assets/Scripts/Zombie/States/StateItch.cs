@@ -5,6 +5,6 @@ public class StateItch : BasicState
 	public StateItch(Zombie target, int id)
 		: base(target, id)
 	{
-		((Component)target).animation.CrossFade("Smile");
+		target.animation.CrossFade("Smile");
 	}
 }

@@ -9,7 +9,7 @@ public class StateListening : BasicState
 	public StateListening(Zombie target, int id)
 		: base(target, id)
 	{
-		((Component)target.model).animation.CrossFade("ListenStart");
+		target.model.animation.CrossFade("ListenStart");
 		Phase = EPhases.PHASE_IN;
 	}
 
@@ -22,21 +22,21 @@ public class StateListening : BasicState
         switch (Phase)
 		{
 		case EPhases.PHASE_IN:
-			if (!((Component)target).animation.isPlaying)
+			if (!target.animation.isPlaying)
 			{
-				((Component)target).animation.CrossFade("ListenLoop");
+				target.animation.CrossFade("ListenLoop");
 				Phase = EPhases.PHASE_LOOP;
 			}
 			break;
 		case EPhases.PHASE_LOOP:
 			if (!MusicController.Instance.IsRecording)
 			{
-				((Component)target).animation.CrossFade("ListenEnd");
+				target.animation.CrossFade("ListenEnd");
 				Phase = EPhases.PHASE_OUT;
 			}
 			break;
 		case EPhases.PHASE_OUT:
-			if (!((Component)target).animation.isPlaying)
+			if (!target.animation.isPlaying)
 			{
 				return 0;
 			}

@@ -5,6 +5,6 @@ public class StateMoney : BasicState
 	public StateMoney(Zombie target, int id)
 		: base(target, id)
 	{
-		((Component)target.model).animation.Play("Money");
+		target.model.animation.Play("Money");
 	}
 }

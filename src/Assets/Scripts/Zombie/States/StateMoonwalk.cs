@@ -10,17 +10,17 @@ public class StateMoonwalk : BasicState
         {
             target.ModelMeshRenderers[i].enabled = i > 1;
         }
-        prevGyro = ((Behaviour)iPhoneGyroCam2.Instance).enabled;
-        ((Behaviour)iPhoneGyroCam2.Instance).enabled = false;
-        ((Component)iPhoneGyroCam2.Instance).gameObject.transform.eulerAngles = new Vector3(7.034029f, 179.8082f, 0.3059382f);
+        prevGyro = iPhoneGyroCam2.Instance.enabled;
+        iPhoneGyroCam2.Instance.enabled = false;
+        iPhoneGyroCam2.Instance.gameObject.transform.eulerAngles = new Vector3(7.034029f, 179.8082f, 0.3059382f);
 
-        ((Component)target.model).animation.CrossFade("moonwalk");
+        target.model.animation.CrossFade("moonwalk");
         SpringPosition.Begin(target.CamButton, new Vector3(143.1f, -150), 10);
     }
     public override void Complete()
     {
         base.Complete();
-        ((Behaviour)iPhoneGyroCam2.Instance).enabled = prevGyro;
+        iPhoneGyroCam2.Instance.enabled = prevGyro;
         SpringPosition.Begin(target.CamButton, new Vector3(143.1f, 0), 10);
         for (int i = 0; i < 4; i++)
         {

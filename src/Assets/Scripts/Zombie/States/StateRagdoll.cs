@@ -16,17 +16,15 @@ public class StateRagdoll : BasicState
             RaycastHit hit;
             if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, 10000f, Zombie.Instance.ZombieMask))
             {
-                Vector3 point = hit.point;
-
-                target.dummy.position = point;
-                ((Component)target.dummy).GetComponent<SpringJoint>().connectedBody = hit.rigidbody;
-                ((Component)target.dummy).gameObject.SetActiveRecursively(true);
+                target.dummy.position = hit.point;
+                target.dummy.GetComponent<SpringJoint>().connectedBody = hit.rigidbody;
+                target.dummy.gameObject.SetActiveRecursively(true);
                 target.isScrolling = true;
             }
         }
         if (Input.GetMouseButtonUp(0))
         {
-            ((Component)target.dummy).gameObject.SetActiveRecursively(false);
+            target.dummy.gameObject.SetActiveRecursively(false);
             target.isScrolling = false;
 
         }

@@ -5,6 +5,6 @@ public class StateSlapLeft : BasicState
 	public StateSlapLeft(Zombie target, int id)
 		: base(target, id)
 	{
-		((Component)target.model).animation.CrossFade("slap_from_left");
+		target.model.animation.CrossFade("slap_from_left");
 	}
 }

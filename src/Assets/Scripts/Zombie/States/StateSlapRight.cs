@@ -5,6 +5,6 @@ public class StateSlapRight : BasicState
 	public StateSlapRight(Zombie target, int id)
 		: base(target, id)
 	{
-		((Component)target.model).animation.CrossFade("Slap");
+		target.model.animation.CrossFade("Slap");
 	}
 }

@@ -10,7 +10,7 @@ public class StateSleep : BasicState
 		: base(target, id)
 	{
 		Phase = EPhases.PHASE_IN;
-		((Component)target).animation.CrossFade("SlipStart");
+		target.animation.CrossFade("SlipStart");
 		MusicController.Instance.PlayEffectByNameLooped("Dream");
 	}
 
@@ -19,10 +19,10 @@ public class StateSleep : BasicState
 		switch (Phase)
 		{
 		case EPhases.PHASE_IN:
-			if (!((Component)target.model).animation.isPlaying)
+			if (!target.model.animation.isPlaying)
 			{
 				Phase = EPhases.PHASE_IDLE;
-				((Component)target).animation.CrossFade("SlipLoop");
+				target.animation.CrossFade("SlipLoop");
 			}
 			break;
 		case EPhases.PHASE_IDLE:
@@ -30,11 +30,11 @@ public class StateSleep : BasicState
 			{
                 MusicController.Instance.StopPlaying();
                 Phase = EPhases.PHASE_OUT;
-				((Component)target).animation.CrossFade("SlipEnd");
+				target.animation.CrossFade("SlipEnd");
 			}
 			break;
 		case EPhases.PHASE_OUT:
-			if (!((Component)target.model).animation.isPlaying)
+			if (!target.model.animation.isPlaying)
 			{
 				return 0;
 			}

@@ -5,6 +5,6 @@ public class StateStart : BasicState
 	public StateStart(Zombie target, int id)
 		: base(target, id)
 	{
-		((Component)target.model).animation.CrossFade("Start");
+		target.model.animation.CrossFade("Start");
 	}
 }

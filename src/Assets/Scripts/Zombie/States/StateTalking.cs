@@ -21,6 +21,6 @@ public class StateTalking : BasicState
 
 	private void Talking()
 	{
-		((Component)target.model).animation.CrossFade("Talk");
+		target.model.animation.CrossFade("Talk");
 	}
 }

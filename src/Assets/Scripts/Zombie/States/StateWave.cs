@@ -5,6 +5,6 @@ public class StateWave : BasicState
 	public StateWave(Zombie target, int id)
 		: base(target, id)
 	{
-		((Component)target.model).animation.Play("Wave");
+		target.model.animation.Play("Wave");
 	}
 }

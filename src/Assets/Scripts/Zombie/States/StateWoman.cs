@@ -5,6 +5,6 @@ public class StateWoman : BasicState
 	public StateWoman(Zombie target, int id)
 		: base(target, id)
 	{
-        ((Component)target.model).animation.Play("Woman");
+        target.model.animation.Play("Woman");
 	}
 }
