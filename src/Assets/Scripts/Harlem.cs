@@ -11,7 +11,7 @@ public class Harlem : MonoBehaviour
     }
     public GameObject HarlemGO;
     private GameObject harlemInstance;
-    private int i;
+    private int loopsPlayed;
     public int LoopsCount = 4;
 
     public static Harlem Instance { get; private set; }
@@ -22,19 +22,19 @@ public class Harlem : MonoBehaviour
     
     public void Prepare()
     {
-        i = 0;
+        loopsPlayed = 0;
         harlemInstance = (GameObject)Instantiate(HarlemGO);
         anims = new List<Animation>(harlemInstance.GetComponentsInChildren<Animation>());
         anims.ForEach(p => p.CrossFade("idle"));
     }
     public void StartHarlem()
     {
-        if (i < LoopsCount)
-            i++;
-        else if (i == LoopsCount)
+        if (loopsPlayed < LoopsCount)
+            loopsPlayed++;
+        else if (loopsPlayed == LoopsCount)
         {
             anims.ForEach(p => p.CrossFade("harlem"));
-            i = 100;
+            loopsPlayed = 100;
         }
     }
     public void Finish()
